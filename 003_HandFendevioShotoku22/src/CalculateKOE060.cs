@@ -34,8 +34,7 @@ namespace Hand.Fendevio.Shotoku22
 			}
 			catch (Exception e)
 			{
-				// The message names KOE070 although this class serves KOE060.
-				throw new LambdaException("KOE070 Calc Error", e);
+				throw new LambdaException("KOE060 Calc Error", e);
 			}
 		}
 

@@ -1,8 +1,6 @@
 namespace Hand.Fendevio.Shotoku22
 {
     using Lambda;
-    using Lambda.Shankl;
-    using MahoujinCommon;
     using System.Windows.Forms;
 
     /// <summary>

@@ -1,4 +1,3 @@
-using Infragistics.Win.UltraWinDataSource;
 using Lambda = Hand.Fendevio.Lambda;
 
 namespace Hand.Fendevio.Shotoku22
