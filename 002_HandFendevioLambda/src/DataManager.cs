@@ -134,7 +134,7 @@ namespace Hand.Fendevio.Lambda
         public void Load(string path_)
         {
             DataSet file = new DataSet();
-            file.ReadXml(path_, XmlReadMode.ReadSchema);
+            file.ReadXml(path_);
 
             FileEdition = FileValue(file, "X_Nendo");
             FileVersion = FileValue(file, "X_Version");

@@ -107,15 +107,17 @@ namespace Hand.Fendevio.Lambda.Print
         /// </summary>
         public void Draw(Graphics g_)
         {
+            // レイアウトは mm です。libgdiplus は mm 単位の頁に枠付きの文字を描かないため、画素に換算して描きます。
             System.Drawing.Drawing2D.GraphicsState state = g_.Save();
-            g_.PageUnit = GraphicsUnit.Millimeter;
-            g_.TranslateTransform(Margin.X, Margin.Y);
+            g_.PageUnit = GraphicsUnit.Pixel;
+            scaleX = g_.DpiX / 25.4F;
+            scaleY = g_.DpiY / 25.4F;
             using (Font titleFont = new Font("IPAGothic", 14F, GraphicsUnit.Point))
             using (Font font = new Font("IPAGothic", 9F, GraphicsUnit.Point))
             {
                 StringFormat center = new StringFormat();
                 center.Alignment = StringAlignment.Center;
-                g_.DrawString(DocumentName, titleFont, Brushes.Black, new RectangleF(10F, 8F, 190F, 10F), center);
+                g_.DrawString(DocumentName, titleFont, Brushes.Black, ToPixel(new RectangleF(10F, 8F, 190F, 10F)), center);
 
                 foreach (XElement field in layout.Elements("Field"))
                 {
@@ -145,6 +147,15 @@ namespace Hand.Fendevio.Lambda.Print
             g_.Restore(state);
         }
 
+        private float scaleX;
+        private float scaleY;
+
+        /// <summary>mm の範囲 (頁のずらし込み) を画素にします。</summary>
+        private RectangleF ToPixel(RectangleF mm_)
+        {
+            return new RectangleF((mm_.X + Margin.X) * scaleX, (mm_.Y + Margin.Y) * scaleY, mm_.Width * scaleX, mm_.Height * scaleY);
+        }
+
         private void DrawField(Graphics g_, Font font_, XElement field_, float offsetY_, int recno_)
         {
             OutRecClass outrec = new OutRecClass();
@@ -172,7 +183,7 @@ namespace Hand.Fendevio.Lambda.Print
                 return;
             }
 
-            RectangleF range = outrec.Range;
+            RectangleF range = ToPixel(outrec.Range);
             if (outrec.Jyoken.個別判定要素 == "囲み")
             {
                 g_.DrawEllipse(Pens.Black, range.X, range.Y, range.Width, range.Height);
