@@ -74,7 +74,6 @@ namespace Hand.Fendevio.Shotoku22
             listForms.Dock = DockStyle.Fill;
             listForms.SelectedIndexChanged += delegate { ShowForm(); };
             gridFields.Dock = DockStyle.Fill;
-            gridFields.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             tabDetails.Dock = DockStyle.Fill;
 
             SplitContainer body = new SplitContainer();
@@ -276,7 +275,6 @@ namespace Hand.Fendevio.Shotoku22
                 {
                     DataGridView grid = new DataGridView();
                     grid.Dock = DockStyle.Fill;
-                    grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
                     grid.DataSource = new DataView(table, "", "VIEWIDX", DataViewRowState.CurrentRows);
                     TabPage page = new TabPage(table.TableName);
                     page.Controls.Add(grid);
