@@ -55,7 +55,7 @@ namespace Shotoku22.Tests
 
             ConvertMain.Open(D);
 
-            Assert.Equal(0, D.OldT.Tables.Count);
+            Assert.Empty(D.OldT.Tables);
             Assert.Equal("山田太郎", D["KKIHON_T_1_1_1"].S);
             DataRow row = D.T.Tables["KOB5601"].Rows[0];
             Assert.Equal("病院", row["C1"]);
@@ -81,7 +81,7 @@ namespace Shotoku22.Tests
 
             DataManager D = TestData.New();
             D.Load(path);
-            Assert.Equal(0, D.OldT.Tables.Count);
+            Assert.Empty(D.OldT.Tables);
             ConvertMain.Open(D);
 
             Assert.Equal("鈴木", D["KKIHON_T_1_1_1"].S);

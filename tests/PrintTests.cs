@@ -128,7 +128,7 @@ namespace Shotoku22.Tests
             Assert.Equal(1, pages);
             List<OutRecClass> c1 = Named(printed, "KOB060_D_1_C1");
             Assert.Equal(new[] { "配当", "給与", " 合　　計" }, c1.Where(r => r.Jyoken.個別判定要素 == null).Select(r => r.Text[0]));
-            Assert.Single(c1.Where(r => r.Jyoken.個別判定要素 == "囲み"));
+            Assert.Single(c1, r => r.Jyoken.個別判定要素 == "囲み");
             Assert.Equal("300", Named(printed, "KOB060_T_1_1_1").Single().Text[0]);
             Assert.Equal("0", Named(printed, "KOB060_T_1_1_3").Single().Text[0]);
             Assert.Empty(Named(printed, "KOB060_T_1_1_2"));
