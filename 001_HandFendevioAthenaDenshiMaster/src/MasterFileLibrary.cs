@@ -11,24 +11,24 @@ namespace Hand.Fendevio.Athena.DenshiMaster
     /// </summary>
     public class MasterFileLibrary
     {
-        /// <summary>市町村マスター (コード → 名称)。アセンブリに埋め込んだ CityMaster.txt から一度だけ読みます。</summary>
-        private static Dictionary<string, string> cityMaster;
+        /// <summary>市町村マスターのコード。アセンブリに埋め込んだ CityMaster.txt (コード,名称) から一度だけ読みます。</summary>
+        private static HashSet<string> cityCodes;
 
         /// <summary>
         /// 市町村コードが市町村マスターにあるかを返します。
         /// </summary>
         public bool IsExistCityCode(string cityCode_)
         {
-            return CityMaster.ContainsKey(cityCode_);
+            return CityCodes.Contains(cityCode_);
         }
 
-        private static Dictionary<string, string> CityMaster
+        private static HashSet<string> CityCodes
         {
             get
             {
-                if (cityMaster == null)
+                if (cityCodes == null)
                 {
-                    Dictionary<string, string> master = new Dictionary<string, string>();
+                    HashSet<string> codes = new HashSet<string>();
                     Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Hand.Fendevio.Athena.DenshiMaster.CityMaster.txt");
                     using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
                     {
@@ -38,13 +38,13 @@ namespace Hand.Fendevio.Athena.DenshiMaster
                             string[] item = line.Split(',');
                             if (item.Length == 2)
                             {
-                                master[item[0]] = item[1];
+                                codes.Add(item[0]);
                             }
                         }
                     }
-                    cityMaster = master;
+                    cityCodes = codes;
                 }
-                return cityMaster;
+                return cityCodes;
             }
         }
     }
