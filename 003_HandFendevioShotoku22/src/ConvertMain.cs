@@ -151,9 +151,11 @@ namespace Hand.Fendevio.Shotoku22
                     menuDataSet.Clear();
                     // The resource name must match the embedded MenuData.xml namespace path
                     // exactly, or the stream comes back null.
-                    Stream stream = assembly.GetManifestResourceStream("Hand.Fendevio.Shotoku22.MenuData.xml");
-                    StreamReader reader = new StreamReader(stream, System.Text.Encoding.GetEncoding("UTF-8"));
-                    menuDataSet.ReadXml(reader);
+                    using (Stream stream = assembly.GetManifestResourceStream("Hand.Fendevio.Shotoku22.MenuData.xml"))
+                    using (StreamReader reader = new StreamReader(stream, System.Text.Encoding.GetEncoding("UTF-8")))
+                    {
+                        menuDataSet.ReadXml(reader);
+                    }
                     // Delete, update and add run in this order against the file's MainMenu table,
                     // with the embedded menu as the reference.
                     Hand.Fendevio.Lambda.MenuManager.DeleteMenuData(menuDataSet.Tables["MainMenu"], D.T.Tables["MainMenu"]);

@@ -104,12 +104,19 @@ namespace Hand.Fendevio.Shotoku22
         internal static DataManager CreateDataManager()
         {
             Assembly assembly = Assembly.GetExecutingAssembly();
+            MessageManager messages;
+            using (Stream stream = assembly.GetManifestResourceStream("Hand.Fendevio.Shotoku22.MessageData.xml"))
+            {
+                messages = new MessageManager(stream);
+            }
             DataManager dm = new DataManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Program.XSDSCHEMA),
-                Program.CHRISTIAN_ERA, Program.NENDO, Program.VERSION,
-                new MessageManager(assembly.GetManifestResourceStream("Hand.Fendevio.Shotoku22.MessageData.xml")));
+                Program.CHRISTIAN_ERA, Program.NENDO, Program.VERSION, messages);
 
             MainMenuDataSet menuDataSet = new MainMenuDataSet();
-            menuDataSet.ReadXml(new StreamReader(assembly.GetManifestResourceStream("Hand.Fendevio.Shotoku22.MenuData.xml"), Encoding.UTF8));
+            using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream("Hand.Fendevio.Shotoku22.MenuData.xml"), Encoding.UTF8))
+            {
+                menuDataSet.ReadXml(reader);
+            }
             MenuManager.AddMenuData(menuDataSet.Tables["MainMenu"], dm.T.Tables["MainMenu"]);
 
             dm["X_Nendo"].SS = dm.Edition.ToString();
