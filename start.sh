@@ -4,7 +4,7 @@
 # cups-pdf printer named PDF) is brought up first. Builds first when the program is missing.
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
-exe="$here/003_HandFendevioShotoku22/bin/Debug/net48/Shotoku22.exe"
+exe="$here/Hand.Fendevio.Shotoku22/bin/Debug/net48/Shotoku22.exe"
 [ -f "$exe" ] || dotnet build "$here/Shotoku22.slnx" >/dev/null
 if ! lpstat -d 2>/dev/null | grep -q PDF; then
     pgrep -x cupsd >/dev/null || cupsd
