@@ -143,7 +143,7 @@ namespace Hand.Fendevio.Shotoku22
 
                 // Only 2009 files and 2010 version 1.0 files get the menu rebuilt; later files are
                 // taken to already hold the current menu.
-                if (D.FileEdition == "2009" || (D.FileEdition == "2010" && D.FileVersion == "1.0"))
+                if (D.FileEdition == Program.OLDCHRISTIAN_ERA || (D.FileEdition == "2010" && D.FileVersion == "1.0"))
                 {
                     // メニューデータを更新する
                     Hand.Fendevio.Lambda.MainMenuDataSet menuDataSet = new Hand.Fendevio.Lambda.MainMenuDataSet();

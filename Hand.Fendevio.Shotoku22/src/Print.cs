@@ -26,10 +26,10 @@ namespace Hand.Fendevio.Shotoku22
             // One draw class is added per page: the base form followed by its "_1", "_2" and "_3"
             // continuation pages. All four are always added regardless of data, and the order
             // added is the print order.
-            drawClasses.Add(new DrawKOC050(id_.Substring(0, 6), "ShotokuPrn22.dll",dm_));
-            drawClasses.Add(new DrawKOC050(id_.Substring(0, 6)+"_1", "ShotokuPrn22.dll", dm_));
-            drawClasses.Add(new DrawKOC050(id_.Substring(0, 6) + "_2", "ShotokuPrn22.dll", dm_));
-            drawClasses.Add(new DrawKOC050(id_.Substring(0, 6) + "_3", "ShotokuPrn22.dll", dm_));
+            drawClasses.Add(new DrawKOC050(id_.Substring(0, 6), Program.PRINTDLL,dm_));
+            drawClasses.Add(new DrawKOC050(id_.Substring(0, 6)+"_1", Program.PRINTDLL, dm_));
+            drawClasses.Add(new DrawKOC050(id_.Substring(0, 6) + "_2", Program.PRINTDLL, dm_));
+            drawClasses.Add(new DrawKOC050(id_.Substring(0, 6) + "_3", Program.PRINTDLL, dm_));
         }
 
         public class DrawKOC050 : Hand.Fendevio.Lambda.Print.DrawClass
@@ -140,12 +140,12 @@ namespace Hand.Fendevio.Shotoku22
         public PrintHisaiKeisansho(string id_, Hand.Fendevio.Lambda.DataManager dm_)
             : base(id_, dm_)
         {
-            drawClasses.Add(new DrawKOS011("KOS011", "ShotokuPrn22.dll", dm_));
+            drawClasses.Add(new DrawKOS011("KOS011", Program.PRINTDLL, dm_));
             // The second damage sheet page is added only when KOS012_T_1_9_31 is nonzero;
             // otherwise only KOS011 prints.
             if (dm_["KOS012_T_1_9_31"].C != 0)
             {
-                drawClasses.Add(new DrawKOS012("KOS012", "ShotokuPrn22.dll", dm_));
+                drawClasses.Add(new DrawKOS012("KOS012", Program.PRINTDLL, dm_));
             }
         }
 
@@ -212,8 +212,8 @@ namespace Hand.Fendevio.Shotoku22
             DocumentName = "雑損失の金額の計算書";
 
             // Both pages of the casualty-loss sheet are always printed.
-            drawClasses.Add(new DrawKOS021("KOS021", "ShotokuPrn22.dll", dm_));
-            drawClasses.Add(new DrawKOS022("KOS022", "ShotokuPrn22.dll", dm_));
+            drawClasses.Add(new DrawKOS021("KOS021", Program.PRINTDLL, dm_));
+            drawClasses.Add(new DrawKOS022("KOS022", Program.PRINTDLL, dm_));
         }
 
         public class DrawKOS021 : Hand.Fendevio.Lambda.Print.DrawClass

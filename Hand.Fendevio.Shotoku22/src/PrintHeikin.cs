@@ -6,7 +6,7 @@ namespace Hand.Fendevio.Shotoku22
 			: base(id_, dm_)
 		{
 			//１行明細描写クラス
-			drawClasses.Add(new DrawKOB010(id_, "ShotokuPrn22.dll", dm_));
+			drawClasses.Add(new DrawKOB010(id_, Program.PRINTDLL, dm_));
 		}
 		public class DrawKOB010 : Lambda.Print.DrawClass
 		{

@@ -7,7 +7,7 @@ namespace Hand.Fendevio.Shotoku22
         public PrintIryohi(string id_, Lambda.DataManager dm_)
             : base(id_, dm_)
         {
-            DrawKOB560 curDrawKOB560 = new DrawKOB560(id_, "ShotokuPrn22.dll", dm_);
+            DrawKOB560 curDrawKOB560 = new DrawKOB560(id_, Program.PRINTDLL, dm_);
             // More than 12 detail rows means the first page cannot hold them all and continuation
             // pages are needed.
             curDrawKOB560.IsJiyou = Lambda.Print.PrintUtility.RecordCount(dm_.T.Tables[id_ + "1"], string.Empty) > 12;
@@ -18,7 +18,7 @@ namespace Hand.Fendevio.Shotoku22
             //次頁以降用情報を覚えておく
             if (curDrawKOB560.IsJiyou)
             {
-                drawClasses.Add(new DrawKOB560_1(id_ + "_1", "ShotokuPrn22.dll", dm_));
+                drawClasses.Add(new DrawKOB560_1(id_ + "_1", Program.PRINTDLL, dm_));
             }
             // Taken from the first-page draw class so the job name matches the main sheet.
             DocumentName = curDrawKOB560.DocumentName;

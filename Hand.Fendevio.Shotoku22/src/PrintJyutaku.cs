@@ -7,12 +7,12 @@ namespace Hand.Fendevio.Shotoku22
 		{
 			base.DocumentName = "住宅借入金特別控除の計算明細書";
 			//１行明細描写クラス
-			drawClasses.Add(new DrawKOB131("KOB131", "ShotokuPrn22.dll", dm_));
-			drawClasses.Add(new Hand.Fendevio.Lambda.Print.DrawClass("KOB133", "ShotokuPrn22.dll", dm_));
+			drawClasses.Add(new DrawKOB131("KOB131", Program.PRINTDLL, dm_));
+			drawClasses.Add(new Hand.Fendevio.Lambda.Print.DrawClass("KOB133", Program.PRINTDLL, dm_));
 			// The extra KOB132 page is added only when KOB132_T_2_1_4 is nonzero.
 			if (dm_["KOB132_T_2_1_4"].C != 0)
 			{
-				drawClasses.Add(new Hand.Fendevio.Lambda.Print.DrawClass("KOB132", "ShotokuPrn22.dll", dm_));
+				drawClasses.Add(new Hand.Fendevio.Lambda.Print.DrawClass("KOB132", Program.PRINTDLL, dm_));
 			}
 		}
 		public class DrawKOB131 : Lambda.Print.DrawClass

@@ -6,7 +6,7 @@ namespace Hand.Fendevio.Shotoku22
 			: base(id_, dm_)
 		{
 			//１行明細描写クラス
-			drawClasses.Add(new DrawKOB050(id_, "ShotokuPrn22.dll", dm_));
+			drawClasses.Add(new DrawKOB050(id_, Program.PRINTDLL, dm_));
 		}
 
 		/// <summary>
